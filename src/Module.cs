@@ -1,0 +1,8 @@
+namespace PrinoRia
+{
+    public class Module
+    {
+		public string Id { set; private get; }
+		public string Name { set; private get; }
+    }
+}

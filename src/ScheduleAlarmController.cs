@@ -1,0 +1,79 @@
+using System;
+using Foundation;
+using UIKit;
+using EventKit;
+
+namespace PrinoRia {
+	public partial class ScheduleAlarmController : UITableViewController {
+		#region Override Method
+		//Behavior in Row is selected
+		public override void RowSelected(UITableView tableView, Foundation.NSIndexPath indexPath)
+		{
+			if (tableView.IndexPathForSelectedRow != null)
+			{
+				tableView.DeselectRow(tableView.IndexPathForSelectedRow, true);
+			}
+		}
+		#endregion
+		#region Xib Method
+		[Export("SwitchAction:")]
+		void SwitchAction(UISwitch sender) {
+			NSUserDefaults.StandardUserDefaults.SetBool(sender.On, "SchedualAlarm");
+			if (sender.On)
+			{
+				EKEventStore store = new EKEventStore();
+				store.RequestAccess(EKEntityType.Event, delegate(bool granted, NSError e) {
+					if(!granted) {
+						UIApplication.SharedApplication.InvokeOnMainThread(
+									() => new UIAlertView("There is no access into the calendar of the mobile phone, does not support the calendar alarm mode, please enable permissions to Settings. Turn on this mode.\nMay lead to a remind excess repeat, you need to turn off some of this advice.", null, null, "Ok", null).Show());
+						UpTableCell.AccessoryView=new UISwitch();
+						(UpTableCell.AccessoryView as UISwitch).SetState (false, true);
+						// no access granted
+						return;
+					}
+				});
+				
+				UIStoryboard storyBoard;
+		        storyBoard = UIStoryboard.FromName(((AppDelegate)(UIApplication.SharedApplication.Delegate)).StoryboardName, null);
+		        ScheduleAlarmScheduleController controller1 = (ScheduleAlarmScheduleController)storyBoard.InstantiateViewController("ScheduleAlarmScheduleControllerId");
+				PreparendForSuger(controller1);
+		        NavigationController.PushViewController(controller1, true);
+
+		        ScheduleAlarmTimeController controller2 = (ScheduleAlarmTimeController)storyBoard.InstantiateViewController("ScheduleAlarmTimeControllerId");
+				PreparendForSuger(controller2);
+		        NavigationController.PushViewController(controller2, true);
+				
+				return;
+			}
+			else
+			{
+				UpTableCell.AccessoryView=new UISwitch();
+				(UpTableCell.AccessoryView as UISwitch).SetState (false, true);
+				
+				UIStoryboard storyBoard;
+		        storyBoard = UIStoryboard.FromName(((AppDelegate)(UIApplication.SharedApplication.Delegate)).StoryboardName, null);
+		        ScheduleAlarmScheduleController controller1 = (ScheduleAlarmScheduleController)storyBoard.InstantiateViewController("ScheduleAlarmScheduleControllerId");
+				PreparendForSuger(controller1);
+		        NavigationController.PushViewController(controller1, true);
+
+		        ScheduleAlarmTimeController controller2 = (ScheduleAlarmTimeController)storyBoard.InstantiateViewController("ScheduleAlarmTimeControllerId");
+				PreparendForSuger(controller2);
+		        NavigationController.PushViewController(controller2, true);
+				
+				return;
+			}
+		}
+		#endregion
+		#region Page Event
+		public override void ViewWillAppear(bool animated)
+		{
+			base.ViewWillAppear(animated);
+			View.AddSubview(UIViewController.XNLoadingMask);
+		}
+		public override void ViewWillDisappear(bool animated)
+		{
+            base.ViewWillDisappear(animated);
+		}
+		#endregion
+	}
+}

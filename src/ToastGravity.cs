@@ -1,0 +1,9 @@
+namespace PrinoRia
+{
+    public enum ToastGravity
+    {
+        Top = 0,
+        Bottom = 1,
+        Center = 2,
+    }
+}
