@@ -67,8 +67,8 @@ namespace PrinoRia {
 
 [System.Diagnostics.DebuggerStepThroughAttribute]
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-public class AppServiceClient : System.ServiceModel.ClientBase<IAppService>, IAppService {
-	public AppServiceClient() {
+public partial class AppServiceClient : System.ServiceModel.ClientBase<IAppService>, IAppService {
+	public AppServiceClient() : base(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress(string.Format("http://{0}:{1}/AppService.svc", PrinoRia.ConstantData.reqHost, PrinoRia.ConstantData.reqPort))) {
 	}
 
 	public AppServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : base(binding, remoteAddress) {

@@ -17,7 +17,7 @@ namespace PrinoRia {
 
         public override void ViewWillAppear(bool animated) {
             base.ViewWillAppear(animated);
-            webView.Frame = new CGRect(0, 0, View.Frame.Width, View.Frame.Height - 50 - ConstantData.ADJUST_PIXEL - 10);
+            WebView.Frame = new CGRect(0, 0, View.Frame.Width, View.Frame.Height - 50 - ConstantData.ADJUST_PIXEL - 10);
 
         }
 

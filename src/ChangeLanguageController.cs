@@ -29,5 +29,17 @@ namespace PrinoRia
             base.ViewWillDisappear(animated);
         }
         #endregion
+        #region method
+        //Checkmark on the row of that language only
+        void SetStatusButtonForNumber(int number)
+        {
+            for (int row = 0; row < TableView.NumberOfRowsInSection(0); row++)
+            {
+                TableView.CellAt(NSIndexPath.FromRowSection(row, 0)).Accessory = (row == number)
+                    ? UITableViewCellAccessory.Checkmark
+                    : UITableViewCellAccessory.None;
+            }
+        }
+        #endregion
     }
 }

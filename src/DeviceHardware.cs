@@ -19,6 +19,23 @@ namespace PrinoRia
 		}
 
 		public const string HardwareProperty = "hw.machine";
+
+		/// <summary>
+		/// The device's model string (hw.machine), read through sysctlbyname.
+		/// </summary>
+		public static string HardwarePlatform {
+			get {
+				var pLen = Marshal.AllocHGlobal (sizeof(int));
+				sysctlbyname (HardwareProperty, IntPtr.Zero, pLen, IntPtr.Zero, 0);
+				var length = Marshal.ReadInt32 (pLen);
+				var pStr = Marshal.AllocHGlobal (length);
+				sysctlbyname (HardwareProperty, pStr, pLen, IntPtr.Zero, 0);
+				var hardwareStr = Marshal.PtrToStringAnsi (pStr);
+				Marshal.FreeHGlobal (pLen);
+				Marshal.FreeHGlobal (pStr);
+				return hardwareStr;
+			}
+		}
 		
 		/// <summary>
 		/// Native sysctlbyname from libSystem; the property name is marshalled as an ANSI C string.

@@ -93,7 +93,7 @@ namespace PrinoRia
 			
 			// Attachments are offered only when AllowedAttAmt is above zero and CamScanble is "Y";
 			// Convert.ToDecimal throws on text that is not numeric.
-			if ((Convert.ToDecimal(AllowedAttAmt) >0) && (delegateReference.SysPara.CamScanble.Equals("Y")))
+			if ((Convert.ToDecimal(AllowedAttAmt) >0) && (delegateReference.sysPara.CamScanble.Equals("Y")))
 			{
 				
 				// The cancel entry is the third button added, which is why index 2 is both the

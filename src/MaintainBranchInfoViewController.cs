@@ -3,6 +3,7 @@ using Foundation;
 using UIKit;
 using CoreLocation;
 using MapKit;
+using Newtonsoft.Json;
 
 namespace PrinoRia
 {
@@ -167,6 +168,24 @@ namespace PrinoRia
 				
 			});
 			
+		}
+
+		/// <summary>
+		/// Hands the page's grid the branch being maintained.
+		/// </summary>
+		private void SetProvinceGridData()
+		{
+			webView.EvaluateJavascript("setProvinceGridData(" + JsonConvert.SerializeObject(BranchInfo) + ")");
+		}
+
+		/// <summary>
+		/// Stores the position in the branch and shows it on the page.
+		/// </summary>
+		private void SetModel(double longitude, double latitude)
+		{
+			BranchInfo.Longitude = longitude.ToString();
+			BranchInfo.Latitude = latitude.ToString();
+			webView.EvaluateJavascript("setModel(" + BranchInfo.Longitude + "," + BranchInfo.Latitude + ")");
 		}
 
 	}

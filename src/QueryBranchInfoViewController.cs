@@ -1,6 +1,7 @@
 using System;
 using Foundation;
 using UIKit;
+using Newtonsoft.Json.Linq;
 
 namespace PrinoRia
 {
@@ -76,6 +77,20 @@ namespace PrinoRia
 		public override void ViewWillDisappear (bool animated)
 		{
 			base.ViewWillDisappear (animated);
+		}
+
+		/// <summary>
+		/// Hands the page's grid what it queries the branches with: the server, the session and the language.
+		/// </summary>
+		private void SetProvinceGridData()
+		{
+			var delegateReference = (AppDelegate)UIApplication.SharedApplication.Delegate;
+			JObject gridData = new JObject();
+			gridData["reqHost"] = ConstantData.reqHost;
+			gridData["reqPort"] = ConstantData.reqPort;
+			gridData["sessionId"] = delegateReference.gsSysUserToken;
+			gridData["lang"] = delegateReference.sysPara.LangIdForQuery;
+			webView.EvaluateJavascript("setProvinceGridData(" + gridData.ToString(Newtonsoft.Json.Formatting.None) + ")");
 		}
 	}
 }

@@ -41,7 +41,7 @@ namespace PrinoRia
 			
 			// Get a shortcut to app delegate
 			var delegateReference = (AppDelegate)UIApplication.SharedApplication.Delegate;
-			var sysPara = delegateReference.SysPara;
+			var sysPara = delegateReference.sysPara;
 			
 			webView = new UIWebView (UIHelper.PageRectangle()); 
 

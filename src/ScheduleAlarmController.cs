@@ -64,6 +64,17 @@ namespace PrinoRia {
 			}
 		}
 		#endregion
+		#region method
+		//The top cell, which holds the switch
+		UITableViewCell UpTableCell {
+			get { return TableView.CellAt(NSIndexPath.FromRowSection(0, 0)); }
+		}
+
+		//The pickers are pushed without the tab bar
+		void PreparendForSuger(UIViewController controller) {
+			controller.HidesBottomBarWhenPushed = true;
+		}
+		#endregion
 		#region Page Event
 		public override void ViewWillAppear(bool animated)
 		{

@@ -9,5 +9,7 @@ namespace PrinoRia
         public string OTDayTypeIsVisible { set; private get; }
         public string IsNeedOTReason { set; private get; }
         public string CustomerIsVisible { set; private get; }
+        public string CamScanble { get; set; }
+        public int LangIdForQuery { get; set; }
     }
 }
