@@ -14,7 +14,7 @@ namespace CoreLocation
 
 	public class CLLocation : NSObject
 	{
-		public CLLocation(double latitude, double longitude) { Coordinate = new CLLocationCoordinate2D { Latitude = latitude, Longitude = longitude }; }
+		internal CLLocation(double latitude, double longitude) { Coordinate = new CLLocationCoordinate2D { Latitude = latitude, Longitude = longitude }; }
 		public CLLocationCoordinate2D Coordinate { get; }
 	}
 
@@ -26,16 +26,13 @@ namespace CoreLocation
 
 	public class CLLocationUpdatedEventArgs : EventArgs
 	{
-		internal CLLocationUpdatedEventArgs(CLLocation newLocation, CLLocation oldLocation) { NewLocation = newLocation; OldLocation = oldLocation; }
+		internal CLLocationUpdatedEventArgs(CLLocation newLocation) { NewLocation = newLocation; }
 		public CLLocation NewLocation { get; }
-		public CLLocation OldLocation { get; }
 	}
 
 	public class CLLocationManager : NSObject
 	{
 		static readonly List<CLLocationManager> updating = new List<CLLocationManager>();
-		CLLocation last;
-
 		public event EventHandler<CLLocationsUpdatedEventArgs> LocationsUpdated;
 		public event EventHandler<CLLocationUpdatedEventArgs> UpdatedLocation;
 
@@ -51,8 +48,7 @@ namespace CoreLocation
 					NSRunLoop.Main.Post(() => {
 						var location = new CLLocation(latitude, longitude);
 						manager.LocationsUpdated?.Invoke(manager, new CLLocationsUpdatedEventArgs(new[] { location }));
-						manager.UpdatedLocation?.Invoke(manager, new CLLocationUpdatedEventArgs(location, manager.last));
-						manager.last = location;
+						manager.UpdatedLocation?.Invoke(manager, new CLLocationUpdatedEventArgs(location));
 					});
 		}
 	}

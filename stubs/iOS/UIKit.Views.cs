@@ -29,10 +29,7 @@ namespace UIKit
 
 	public class UIColor : NSObject
 	{
-		public static UIColor FromRGB(int red, int green, int blue) => new UIColor { Red = red, Green = green, Blue = blue };
-		public int Red { get; private set; }
-		public int Green { get; private set; }
-		public int Blue { get; private set; }
+		public static UIColor FromRGB(int red, int green, int blue) => new UIColor();
 	}
 
 	public class UIView : NSObject
