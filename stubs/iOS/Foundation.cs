@@ -30,14 +30,10 @@ namespace Foundation
 	{
 		public void InvokeOnMainThread(Action action) => NSRunLoop.Main.Invoke(action);
 
-		// "setFoo:" answers for a writable property Foo; any other selector for a method exported under it.
-		public bool RespondsToSelector(ObjCRuntime.Selector selector)
-		{
-			var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.IgnoreCase;
-			if (selector.Name.StartsWith("set") && selector.Name.EndsWith(":"))
-				return GetType().GetProperty(selector.Name.Substring(3, selector.Name.Length - 4), flags)?.CanWrite == true;
-			return ObjCRuntime.Selector.FindExport(this, selector.Name) != null;
-		}
+		// A setter selector ("setFoo:") answers for a writable property Foo.
+		public bool RespondsToSelector(ObjCRuntime.Selector selector) =>
+			selector.Name.StartsWith("set") && selector.Name.EndsWith(":")
+			&& GetType().GetProperty(selector.Name.Substring(3, selector.Name.Length - 4), BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase)?.CanWrite == true;
 	}
 
 	public class NSString : NSObject
