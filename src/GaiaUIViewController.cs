@@ -74,7 +74,12 @@ namespace PrinoRia
 
 		public virtual void InitWebPage ()
 		{
-			
+			WebView = new UIWebView(UIHelper.PageRectangle());
+			WebView.LoadStarted += OnWebLoadStarted;
+			WebView.LoadFinished += OnWebLoadFinished;
+			WebView.LoadError += OnWebLoadError;
+			this.View.Add(WebView);
+			WebView.LoadRequest(new NSUrlRequest(new NSUrl(WebUrl)));
 		}
 
 		public override void DidReceiveMemoryWarning ()
@@ -91,6 +96,9 @@ namespace PrinoRia
 
 			delegateReference = (AppDelegate)UIApplication.SharedApplication.Delegate;
 			
+			_loadingOverLay = new LoadingOverlay(UIScreen.MainScreen.Bounds);
+			InitWebPage();
+
 			// Attachments are offered only when AllowedAttAmt is above zero and CamScanble is "Y";
 			// Convert.ToDecimal throws on text that is not numeric.
 			if ((Convert.ToDecimal(AllowedAttAmt) >0) && (delegateReference.sysPara.CamScanble.Equals("Y")))
@@ -102,6 +110,7 @@ namespace PrinoRia
 				uiActionSheet.AddButton("从相册中获取");  
 				uiActionSheet.AddButton("拍照");  
 				uiActionSheet.AddButton("取消");   
+				NavigationItem.RightBarButtonItem = new UIBarButtonItem(UIBarButtonSystemItem.Camera, (sender, e) => OnAttachButtonClicked(sender, null));
 				
 				// Button indices follow the order of AddButton: 0 is the album, 1 the camera, 2
 				// cancel.

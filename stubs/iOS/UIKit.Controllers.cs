@@ -70,6 +70,19 @@ namespace UIKit
 		internal UINavigationItem(UIViewController owner) { this.owner = owner; }
 
 		public string Title { get => title ?? owner.Title; set => title = value; }
+		public UIBarButtonItem RightBarButtonItem { get; set; }
+	}
+
+	public enum UIBarButtonSystemItem { Camera, Refresh }
+
+	public class UIBarButtonItem : NSObject
+	{
+		readonly EventHandler handler;
+
+		public UIBarButtonItem(UIBarButtonSystemItem systemItem, EventHandler handler) { this.handler = handler; }
+
+		/// <summary>The user's tap on the button.</summary>
+		public void Tap() => NSRunLoop.Main.Post(() => handler(this, EventArgs.Empty));
 	}
 
 	public class UIViewController : NSObject
