@@ -39,11 +39,14 @@ namespace PrinoRia
 		}
 
 		/// <summary>
-		/// Does not call the base and builds no view.
+		/// Builds the page and the button that takes a new position.
 		/// </summary>
 		public override void ViewDidLoad ()
 		{
-			
+			base.ViewDidLoad();
+			_loadingOverLay = new LoadingOverlay(UIScreen.MainScreen.Bounds);
+			OnInitWebView(this, EventArgs.Empty);
+			NavigationItem.RightBarButtonItem = new UIBarButtonItem(UIBarButtonSystemItem.Refresh, OnRePositioning);
 		}
 
 		public override void ViewWillAppear (bool animated)

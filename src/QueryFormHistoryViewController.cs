@@ -58,6 +58,7 @@ namespace PrinoRia
 			};
 			
 			// 添加一個影藏層（100%顯示不能點擊任何控件，同時顯示指示進度的控件）
+			_loadingOverLay = new LoadingOverlay(UIScreen.MainScreen.Bounds);
 			this.View.Add(_loadingOverLay);
 			
 			webView.LoadError += delegate(object sender, UIWebErrorArgs e) {

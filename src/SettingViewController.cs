@@ -111,7 +111,9 @@ namespace PrinoRia {
 
 		[Export("SwitchCacheAction:")]
 		void SwitchCacheAction(UISwitch sender) {
-
+			UIAlertView alert = new UIAlertView("Clear Cache", "The cached pictures will be deleted.", null, "OK");
+			alert.Clicked += ConfirmClearCache;
+			alert.Show();
 		}
 		#endregion
 		#region method

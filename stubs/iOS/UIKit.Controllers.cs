@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
 using CoreGraphics;
 using Foundation;
@@ -29,6 +30,8 @@ namespace UIKit
 		/// <summary>Creates the delegate by name, launches it and runs the main loop.</summary>
 		public static void Main(string[] args, string principalClassName, string delegateClassName)
 		{
+			// The app's Personal folder (Documents), which iOS gives every app.
+			Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Documents"));
 			var application = SharedApplication;
 			application.Delegate = (UIApplicationDelegate)Activator.CreateInstance(UIStoryboard.FindClass(delegateClassName));
 			NSRunLoop.Main.Post(() => application.Delegate.FinishedLaunching(application, null));
@@ -299,7 +302,7 @@ namespace UIKit
 
 	/// <summary>
 	/// Reads name.storyboard from the bundle: a small subset of the format, in which nesting gives a
-	/// navigation controller's root, a tab bar's tabs and a table's static cells.
+	/// navigation controller's root, a tab bar's tabs, a table's static cells and a cell's switch.
 	/// </summary>
 	public class UIStoryboard : NSObject
 	{
@@ -330,8 +333,24 @@ namespace UIKit
 			if (controller is UINavigationController navigation && children.Length > 0)
 				navigation.PushViewController(children[0], false);
 			if (controller is UITableViewController table)
-				table.TableView.Cells.AddRange(scene.Elements("tableViewCell").Select(cell => new UITableViewCell()));
+				table.TableView.Cells.AddRange(scene.Elements("tableViewCell").Select(cell => Cell(cell, controller)));
 			return controller;
+		}
+
+		/// <summary>A static cell; a switch in it sends its valueChanged action to the scene's controller.</summary>
+		static UITableViewCell Cell(XElement element, UIViewController owner)
+		{
+			var cell = new UITableViewCell();
+			foreach (var item in element.Elements("switch")) {
+				var control = new UISwitch();
+				foreach (var action in item.Descendants("action")) {
+					var method = owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+						.First(candidate => candidate.GetCustomAttribute<ExportAttribute>()?.Selector == (string)action.Attribute("selector"));
+					control.ValueChanged += sender => method.Invoke(owner, new object[] { sender });
+				}
+				cell.AddSubview(control);
+			}
+			return cell;
 		}
 
 		/// <summary>The app's class registered (or named) so.</summary>

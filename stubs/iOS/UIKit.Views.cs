@@ -84,8 +84,16 @@ namespace UIKit
 
 	public class UISwitch : UIView
 	{
+		internal event Action<UISwitch> ValueChanged;
+
 		public bool On { get; set; }
 		public void SetState(bool newState, bool animated) => On = newState;
+
+		/// <summary>The user's flick of the switch: it turns over and sends its action.</summary>
+		public void Toggle() => NSRunLoop.Main.Post(() => {
+			On = !On;
+			ValueChanged?.Invoke(this);
+		});
 	}
 
 	public class UIButtonEventArgs : EventArgs

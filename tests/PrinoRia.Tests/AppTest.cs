@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.Json.Nodes;
 using Foundation;
 using UIKit;
 using Xunit;
@@ -18,11 +19,15 @@ namespace PrinoRia.Tests
 
 		static AppTest()
 		{
-			Environment.SetEnvironmentVariable("HOME", Directory.CreateTempSubdirectory("prinoria").FullName);
+			Environment.SetEnvironmentVariable("HOME", Directory.CreateTempSubdirectory("prinoria").CreateSubdirectory("Documents").Parent.FullName);
 			AppServer.Create(ServerPort).StartAsync().Wait();
 		}
 
-		protected AppTest() { ConstantData.reqPort = ServerPort; }
+		protected AppTest()
+		{
+			ConstantData.reqPort = ServerPort;
+			UserDefaults.Language = ConstantData.LAST_SELECTED_INDEXPATH = ConstantData.LANGUAGE_ID_EN;
+		}
 
 		protected static AppDelegate Launch(string session = "S1")
 		{
@@ -35,5 +40,10 @@ namespace PrinoRia.Tests
 		protected static UIWebView WebViewOf(UIViewController controller) => controller.View.Subviews.OfType<UIWebView>().Single();
 
 		protected static void RunUntil(Func<bool> done) => Assert.True(NSRunLoop.Main.RunUntil(done, 15));
+
+		protected static string Personal => Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+
+		/// <summary>A saved user default, as the iOS stand-in keeps it.</summary>
+		protected static JsonNode Defaults(string key) => JsonNode.Parse(File.ReadAllText(Path.Combine(Personal, ".NSUserDefaults.json")))[key];
 	}
 }

@@ -45,7 +45,7 @@ namespace PrinoRia.Tests
 		[InlineData("拍照")]
 		public void APhotoIsUploadedAt640WideAndHandedToThePage(string source)
 		{
-			var local = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "local.jpg");
+			var local = Path.Combine(Personal, "local.jpg");
 			File.Delete(local);
 			var form = ShowForm("F1");
 			Attach(form, source);
