@@ -186,8 +186,8 @@ namespace PrinoRia
 		/// </summary>
 		private void SetModel(double longitude, double latitude)
 		{
-			BranchInfo.Longitude = longitude.ToString();
-			BranchInfo.Latitude = latitude.ToString();
+			BranchInfo.Longitude = longitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			BranchInfo.Latitude = latitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			webView.EvaluateJavascript("setModel(" + BranchInfo.Longitude + "," + BranchInfo.Latitude + ")");
 		}
 

@@ -5,7 +5,7 @@ using Foundation;
 
 namespace EventKit
 {
-	public enum EKEntityType { Event, Reminder }
+	public enum EKEntityType { Event }
 
 	public delegate void EKEventStoreRequestAccessCompletionHandler(bool granted, NSError error);
 
