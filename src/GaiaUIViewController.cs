@@ -293,9 +293,9 @@ namespace PrinoRia
 				attachImageView.Alpha = (float)0.8;
 				
 				AttachmentInfo attachInfo = new AttachmentInfo();
-				// A null result means the server stored nothing; the user is then shown an error
-				// instead of the page being told.
-				attachInfo = e.Result;
+				// A failed call or a null result means the server stored nothing; the user is then
+				// shown an error instead of the page being told.
+				attachInfo = e.Error == null ? e.Result : null;
 				
 				if (attachInfo != null)
 				{
@@ -308,7 +308,7 @@ namespace PrinoRia
 					attachValue["AttachmentName"] = fileName;
 					// The image goes back to the page inline, so the page can show it without
 					// fetching it again.
-					attachValue["ImageUrl"] = "data:application/jpeg;base64," + Convert.ToBase64String(dataArr);
+					attachValue["ImageUrl"] = "data:image/jpeg;base64," + Convert.ToBase64String(dataArr);
 					
 					// The object is serialised on one line so it can be placed straight into the
 					// script call.

@@ -66,6 +66,10 @@ namespace PrinoRia
 		{
 			// 添加一個影藏層（100%顯示不能點擊任何控件，同時顯示指示進度的控件）
 			this.View.Add(_loadingOverLay);
+			if (locationManager != null)
+			{
+				locationManager.StopUpdatingLocation();
+			}
 			locationManager = new CLLocationManager();
 			// Asks for when-in-use permission before updates start; without it, no locations
 			// arrive on newer iOS.
@@ -143,6 +147,10 @@ namespace PrinoRia
 
 		private void OnLocationsUpdated(object a, CLLocationsUpdatedEventArgs b)
 		{
+			clLocation = b.Locations[b.Locations.Length - 1];
+			// 存储用户的位置经纬度
+			SetModel(clLocation.Coordinate.Longitude,clLocation.Coordinate.Latitude);
+
 			// Stops after the first batch, so a single fix is taken on each repositioning.
 			if (locationManager != null)
 			{

@@ -24,10 +24,12 @@ namespace PrinoRia {
 				EKEventStore store = new EKEventStore();
 				store.RequestAccess(EKEntityType.Event, delegate(bool granted, NSError e) {
 					if(!granted) {
-						UIApplication.SharedApplication.InvokeOnMainThread(
-									() => new UIAlertView("There is no access into the calendar of the mobile phone, does not support the calendar alarm mode, please enable permissions to Settings. Turn on this mode.\nMay lead to a remind excess repeat, you need to turn off some of this advice.", null, null, "Ok", null).Show());
-						UpTableCell.AccessoryView=new UISwitch();
-						(UpTableCell.AccessoryView as UISwitch).SetState (false, true);
+						UIApplication.SharedApplication.InvokeOnMainThread(() => {
+							new UIAlertView("There is no access into the calendar of the mobile phone, does not support the calendar alarm mode, please enable permissions to Settings. Turn on this mode.\nMay lead to a remind excess repeat, you need to turn off some of this advice.", null, null, "Ok", null).Show();
+							NSUserDefaults.StandardUserDefaults.SetBool(false, "SchedualAlarm");
+							UpTableCell.AccessoryView=sender;
+							(UpTableCell.AccessoryView as UISwitch).SetState (false, true);
+						});
 						// no access granted
 						return;
 					}
@@ -47,7 +49,7 @@ namespace PrinoRia {
 			}
 			else
 			{
-				UpTableCell.AccessoryView=new UISwitch();
+				UpTableCell.AccessoryView=sender;
 				(UpTableCell.AccessoryView as UISwitch).SetState (false, true);
 				
 				UIStoryboard storyBoard;

@@ -26,7 +26,6 @@ namespace CoreLocation
 
 	public class CLLocationUpdatedEventArgs : EventArgs
 	{
-		internal CLLocationUpdatedEventArgs(CLLocation newLocation) { NewLocation = newLocation; }
 		public CLLocation NewLocation { get; }
 	}
 
@@ -40,16 +39,13 @@ namespace CoreLocation
 		public void StartUpdatingLocation() { lock (updating) updating.Add(this); }
 		public void StopUpdatingLocation() { lock (updating) updating.Remove(this); }
 
-		/// <summary>The device's hand: a location fix for every manager that is updating.</summary>
+		/// <summary>The device's hand: a location fix for every manager that is updating. As on current iOS,
+		/// only the newer locations event arrives; the older one is never raised.</summary>
 		public static void Fix(double latitude, double longitude)
 		{
 			lock (updating)
 				foreach (var manager in updating.ToArray())
-					NSRunLoop.Main.Post(() => {
-						var location = new CLLocation(latitude, longitude);
-						manager.LocationsUpdated?.Invoke(manager, new CLLocationsUpdatedEventArgs(new[] { location }));
-						manager.UpdatedLocation?.Invoke(manager, new CLLocationUpdatedEventArgs(location));
-					});
+					NSRunLoop.Main.Post(() => manager.LocationsUpdated?.Invoke(manager, new CLLocationsUpdatedEventArgs(new[] { new CLLocation(latitude, longitude) })));
 		}
 	}
 }

@@ -58,14 +58,17 @@ namespace PrinoRia.Tests
 				Assert.Equal((640, 480), (codec.Info.Width, codec.Info.Height));
 			}
 			Assert.Equal("NewApplyForm.png", (string)attachment["AttachmentName"]);
-			Assert.Equal("data:application/jpeg;base64," + Convert.ToBase64String(File.ReadAllBytes(stored)), (string)attachment["ImageUrl"]);
+			Assert.Equal("data:image/jpeg;base64," + Convert.ToBase64String(File.ReadAllBytes(stored)), (string)attachment["ImageUrl"]);
 			Assert.Equal(source == "拍照", File.Exists(local));
 		}
 
-		[Fact]
-		public void AnUploadTheServerRefusesShowsTheErrorAndTellsThePageNothing()
+		[Theory]
+		[InlineData("", ServerPort)]
+		[InlineData("F1", 9)]
+		public void AnUploadThatIsRefusedOrCannotReachTheServiceShowsTheErrorAndTellsThePageNothing(string priId, int servicePort)
 		{
-			var form = ShowForm("");
+			var form = ShowForm(priId);
+			ConstantData.reqPort = servicePort;
 			Attach(form, "从相册中获取");
 			RunUntil(() => form.WebView.Subviews.OfType<MBProgressHUD>().Any());
 

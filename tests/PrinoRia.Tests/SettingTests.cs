@@ -85,7 +85,7 @@ namespace PrinoRia.Tests
 		}
 
 		[Fact]
-		public void TheAlarmSwitchPushesThePickersAndIsTurnedOffWhenTheCalendarIsRefused()
+		public void TheAlarmSwitchPushesThePickersAndIsTurnedOffAndSavedOffWhenTheCalendarIsRefused()
 		{
 			var app = Launch();
 			var setting = SettingTab(app);
@@ -99,7 +99,9 @@ namespace PrinoRia.Tests
 
 			EKEventStore.Answer(false);
 			RunUntil(() => cell.AccessoryView != null);
-			Assert.False(((UISwitch)cell.AccessoryView).On);
+			Assert.Same(alarmSwitch, cell.AccessoryView);
+			Assert.False(alarmSwitch.On);
+			Assert.False((bool)Defaults("SchedualAlarm"));
 			Assert.StartsWith("There is no access into the calendar", app.Window.Subviews.OfType<UIAlertView>().Single().Title);
 
 			var time = (UITableViewController)setting.PopViewControllerAnimated(false);
@@ -113,11 +115,15 @@ namespace PrinoRia.Tests
 				RunUntil(() => row.Accessory == UITableViewCellAccessory.None);
 			}
 
-			var refused = cell.AccessoryView;
+			setting.PopViewControllerAnimated(false);
 			alarmSwitch.Toggle();
-			RunUntil(() => cell.AccessoryView != refused);
-			Assert.False((bool)Defaults("SchedualAlarm"));
-			Assert.False(((UISwitch)cell.AccessoryView).On);
+			RunUntil(() => setting.TopViewController is ScheduleAlarmTimeController);
+			Assert.True((bool)Defaults("SchedualAlarm"));
+			setting.PopViewControllerAnimated(false);
+			setting.PopViewControllerAnimated(false);
+			alarmSwitch.Toggle();
+			RunUntil(() => !(bool)Defaults("SchedualAlarm"));
+			Assert.False(alarmSwitch.On);
 		}
 	}
 }
