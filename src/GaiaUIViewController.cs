@@ -114,16 +114,16 @@ namespace PrinoRia
 				
 				// Button indices follow the order of AddButton: 0 is the album, 1 the camera, 2
 				// cancel.
-				uiActionSheet.Clicked += delegate(object vdeck, UIButtonEventArgs b) {  
-				if (b.ButtonIndex == 0)  
+				uiActionSheet.Clicked += delegate(object sender, UIButtonEventArgs e) {  
+				if (e.ButtonIndex == 0)  
 				{   
 					LoadAttachFilePicture();
 				}  
-				else if (b.ButtonIndex == 1) //拍照  
+				else if (e.ButtonIndex == 1) //拍照  
 				{  
 					TakePicture();
 				}  
-				else if (b.ButtonIndex == 2) //取消  
+				else if (e.ButtonIndex == 2) //取消  
 				{   
 					return;   
 				}  
@@ -179,8 +179,8 @@ namespace PrinoRia
 			
 			//Get the image and save it
 			var image = obj.ValueForKey(new NSString("UIImagePickerControllerOriginalImage")) as UIImage;
-			// Despite the name, the file holds JPEG data and is overwritten on every shot.
-			var pngFilePath = System.IO.Path.Combine(documentsDirectory, "local.jpg");
+			// The file is overwritten on every shot.
+			var jpgFilePath = System.IO.Path.Combine(documentsDirectory, "local.jpg");
 	
 			double actualHeight = image.Size.Height;              
 			double actualWidth = image.Size.Width;             
@@ -197,7 +197,7 @@ namespace PrinoRia
 
 			// After the 640 resize the width is never above 1280, so this second resize does not
 			// change the image.
-			if(Convert.ToDouble(image.Size.Width) > Convert.ToDouble(1280))
+			if(image.Size.Width > 1280)
 			{
 				CGSize newSize2 = new CGSize(1280, newHeight);
 
@@ -210,7 +210,7 @@ namespace PrinoRia
 
 			// Write the file
 			NSError err = null;
-			if(imgData.Save(pngFilePath, false, out err)) {
+			if(imgData.Save(jpgFilePath, false, out err)) {
 			}
 		
 			// The picker must be dismissed before the upload starts, so the loading overlay shows
@@ -246,7 +246,7 @@ namespace PrinoRia
 				CGSize newSize = new CGSize(newWidth, newHeight);
 				image = ImageTools.ResizeImage(image,newSize);
 
-				if(Convert.ToDouble(image.Size.Width) > Convert.ToDouble(1280))
+				if(image.Size.Width > 1280)
 				{
 					CGSize newSize2 = new CGSize(1280, newHeight);
 					image = ImageTools.ResizeImage(image, newSize2);
@@ -278,10 +278,10 @@ namespace PrinoRia
 			
 			var documentsDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 			
-			var pngFilePath = System.IO.Path.Combine (documentsDirectory, "upload.jpg");
+			var jpgFilePath = System.IO.Path.Combine (documentsDirectory, "upload.jpg");
 			byte[] dataArr = new byte[(int)data.Length];
 			System.Runtime.InteropServices.Marshal.Copy(data.Bytes, dataArr, 0, (int)data.Length);
-			File.WriteAllBytes(pngFilePath, dataArr);
+			File.WriteAllBytes(jpgFilePath, dataArr);
 			
 			appServiceClient = new AppServiceClient();
 			// The completion handler is attached to a new client on each upload, so handlers never
@@ -290,22 +290,18 @@ namespace PrinoRia
 				
 				// 去掉影藏层
 				_loadingOverLay.Hide();
-				attachImageView.Alpha = (float)0.8;
+				attachImageView.Alpha = 0.8f;
 				
-				AttachmentInfo attachInfo = new AttachmentInfo();
 				// A failed call or a null result means the server stored nothing; the user is then
 				// shown an error instead of the page being told.
-				attachInfo = e.Error == null ? e.Result : null;
+				AttachmentInfo attachInfo = e.Error == null ? e.Result : null;
 				
 				if (attachInfo != null)
 				{
 					
-					string fileName = attachInfo.AttachmentName;
-					string attchmentId = attachInfo.AttachmentId;
-					
 					JObject attachValue = new JObject();
-					attachValue["AttachmentId"] = attchmentId;
-					attachValue["AttachmentName"] = fileName;
+					attachValue["AttachmentId"] = attachInfo.AttachmentId;
+					attachValue["AttachmentName"] = attachInfo.AttachmentName;
 					// The image goes back to the page inline, so the page can show it without
 					// fetching it again.
 					attachValue["ImageUrl"] = "data:image/jpeg;base64," + Convert.ToBase64String(dataArr);
@@ -373,7 +369,7 @@ namespace PrinoRia
 			uiActionSheet.ShowInView(this.View);  
 		}
 		
-		private void OnCloseTapped(object m, EventArgs n)
+		private void OnCloseTapped(object sender, EventArgs e)
 		{
 			// 內部點擊關掉
 			GoBack();              
