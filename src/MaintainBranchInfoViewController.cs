@@ -145,9 +145,9 @@ namespace PrinoRia
 			}
 		}
 
-		private void OnLocationsUpdated(object a, CLLocationsUpdatedEventArgs b)
+		private void OnLocationsUpdated(object sender, CLLocationsUpdatedEventArgs e)
 		{
-			clLocation = b.Locations[b.Locations.Length - 1];
+			clLocation = e.Locations[e.Locations.Length - 1];
 			// 存储用户的位置经纬度
 			SetModel(clLocation.Coordinate.Longitude,clLocation.Coordinate.Latitude);
 
@@ -161,9 +161,9 @@ namespace PrinoRia
 			_loadingOverLay.Hide();
 		}
 		
-		private void OnUpdatedLocation(object a, CLLocationUpdatedEventArgs b)
+		private void OnUpdatedLocation(object sender, CLLocationUpdatedEventArgs e)
 		{
-			clLocation = b.NewLocation;
+			clLocation = e.NewLocation;
 			
 			// The stored position and the UI change run on the main thread, since this event is
 			// not sure to arrive there.

@@ -28,7 +28,7 @@ namespace PrinoRia {
 							new UIAlertView("There is no access into the calendar of the mobile phone, does not support the calendar alarm mode, please enable permissions to Settings. Turn on this mode.\nMay lead to a remind excess repeat, you need to turn off some of this advice.", null, null, "Ok", null).Show();
 							NSUserDefaults.StandardUserDefaults.SetBool(false, "SchedualAlarm");
 							UpTableCell.AccessoryView=sender;
-							(UpTableCell.AccessoryView as UISwitch).SetState (false, true);
+							sender.SetState (false, true);
 						});
 						// no access granted
 						return;
@@ -37,30 +37,30 @@ namespace PrinoRia {
 				
 				UIStoryboard storyBoard;
 		        storyBoard = UIStoryboard.FromName(((AppDelegate)(UIApplication.SharedApplication.Delegate)).StoryboardName, null);
-		        ScheduleAlarmScheduleController controller1 = (ScheduleAlarmScheduleController)storyBoard.InstantiateViewController("ScheduleAlarmScheduleControllerId");
-				PreparendForSuger(controller1);
-		        NavigationController.PushViewController(controller1, true);
+		        ScheduleAlarmScheduleController scheduleController = (ScheduleAlarmScheduleController)storyBoard.InstantiateViewController("ScheduleAlarmScheduleControllerId");
+				PrepareForSegue(scheduleController);
+		        NavigationController.PushViewController(scheduleController, true);
 
-		        ScheduleAlarmTimeController controller2 = (ScheduleAlarmTimeController)storyBoard.InstantiateViewController("ScheduleAlarmTimeControllerId");
-				PreparendForSuger(controller2);
-		        NavigationController.PushViewController(controller2, true);
+		        ScheduleAlarmTimeController timeController = (ScheduleAlarmTimeController)storyBoard.InstantiateViewController("ScheduleAlarmTimeControllerId");
+				PrepareForSegue(timeController);
+		        NavigationController.PushViewController(timeController, true);
 				
 				return;
 			}
 			else
 			{
 				UpTableCell.AccessoryView=sender;
-				(UpTableCell.AccessoryView as UISwitch).SetState (false, true);
+				sender.SetState (false, true);
 				
 				UIStoryboard storyBoard;
 		        storyBoard = UIStoryboard.FromName(((AppDelegate)(UIApplication.SharedApplication.Delegate)).StoryboardName, null);
-		        ScheduleAlarmScheduleController controller1 = (ScheduleAlarmScheduleController)storyBoard.InstantiateViewController("ScheduleAlarmScheduleControllerId");
-				PreparendForSuger(controller1);
-		        NavigationController.PushViewController(controller1, true);
+		        ScheduleAlarmScheduleController scheduleController = (ScheduleAlarmScheduleController)storyBoard.InstantiateViewController("ScheduleAlarmScheduleControllerId");
+				PrepareForSegue(scheduleController);
+		        NavigationController.PushViewController(scheduleController, true);
 
-		        ScheduleAlarmTimeController controller2 = (ScheduleAlarmTimeController)storyBoard.InstantiateViewController("ScheduleAlarmTimeControllerId");
-				PreparendForSuger(controller2);
-		        NavigationController.PushViewController(controller2, true);
+		        ScheduleAlarmTimeController timeController = (ScheduleAlarmTimeController)storyBoard.InstantiateViewController("ScheduleAlarmTimeControllerId");
+				PrepareForSegue(timeController);
+		        NavigationController.PushViewController(timeController, true);
 				
 				return;
 			}
@@ -73,7 +73,7 @@ namespace PrinoRia {
 		}
 
 		//The pickers are pushed without the tab bar
-		void PreparendForSuger(UIViewController controller) {
+		void PrepareForSegue(UIViewController controller) {
 			controller.HidesBottomBarWhenPushed = true;
 		}
 		#endregion
