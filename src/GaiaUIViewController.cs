@@ -286,7 +286,7 @@ namespace PrinoRia
 			appServiceClient = new AppServiceClient();
 			// The completion handler is attached to a new client on each upload, so handlers never
 			// pile up on a shared client.
-			appServiceClient.GetAttachmentCompleted += delegate(object sender, GetAttachmentCompletedEventArgs e) {
+			appServiceClient.SubmitAttachmentCompleted += delegate(object sender, SubmitAttachmentCompletedEventArgs e) {
 				
 				// 去掉影藏层
 				_loadingOverLay.Hide();
@@ -319,7 +319,7 @@ namespace PrinoRia
 			};
 			// Pri_Id ties the upload to the current form; the file name sent is always the same
 			// fixed name.
-			appServiceClient.GetAttachmentAsync(Pri_Id,"NewApplyForm.png",Convert.ToBase64String(dataArr));
+			appServiceClient.SubmitAttachmentAsync(Pri_Id,"NewApplyForm.png",Convert.ToBase64String(dataArr));
 		}
 
 		/// <summary>
