@@ -41,7 +41,6 @@ namespace PrinoRia
 			
 			// Get a shortcut to app delegate
 			var delegateReference = (AppDelegate)UIApplication.SharedApplication.Delegate;
-			var sysPara = delegateReference.sysPara;
 			
 			webView = new UIWebView (UIHelper.PageRectangle()); 
 
@@ -49,8 +48,7 @@ namespace PrinoRia
 			webView.ScalesPageToFit = true;
 
 		    // CrntFormType must be set before the view loads, because it is read only here.
-		    PrintFormController printControl = new PrintFormController(CrntFormType,sysPara);
-			webView.Delegate = printControl;
+			webView.Delegate = new PrintFormController(CrntFormType, delegateReference.sysPara);
 			
 			webView.LoadFinished += delegate(object sender, EventArgs e) {
 				// 去掉影藏层 
